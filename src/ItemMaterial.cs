@@ -1,0 +1,4 @@
+public class ItemMaterial {
+
+  public enum Type { Wood, Iron, Leather, Crystal }
+}

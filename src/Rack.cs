@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+public class Rack {
+
+  public List<Item> items = new List<Item>();
+
+  public void removeItem(Item item) {
+    items.Remove(item);
+  }
+}
