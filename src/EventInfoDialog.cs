@@ -56,20 +56,20 @@ public class EventInfoDialog : MyDialog {
           switch (ev.targetQuality) {
             // Normal quality has no badge, which undoes the activation above.
             case Item.Quality.Normal:
-              qualityIcon.gameObject.SetActive(false);
+              qualityIcon.SetActive(false);
               break;
             case Item.Quality.Magic:
-              MyUtils.setColor(qualityIcon.gameObject, bgColor);
+              MyUtils.setColor(qualityIcon, bgColor);
               MyUtils.setColor(txtChildObj, iconColor);
               MyUtils.changeText(txtChildObj, "M");
               break;
             case Item.Quality.Rare:
-              MyUtils.setColor(qualityIcon.gameObject, bgColor);
+              MyUtils.setColor(qualityIcon, bgColor);
               MyUtils.setColor(txtChildObj, iconColor);
               MyUtils.changeText(txtChildObj, "R");
               break;
             case Item.Quality.Epic:
-              MyUtils.setColor(qualityIcon.gameObject, bgColor);
+              MyUtils.setColor(qualityIcon, bgColor);
               MyUtils.setColor(txtChildObj, iconColor);
               MyUtils.changeText(txtChildObj, "E");
               break;

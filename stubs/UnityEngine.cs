@@ -32,7 +32,6 @@ namespace UnityEngine {
     private List<Component> components = new List<Component>();
     public Transform transform;
     public bool activeSelf = true;
-    public GameObject gameObject => this;
 
     public GameObject(string name) {
       this.name = name;
