@@ -122,30 +122,30 @@ public class EventInfoDialog : MyDialog {
           // highest-priced item each pass, so the player keeps the most valuable pieces. For
           // example, 5 matching items and a demand of 3 means the two dearest stay in the shop and
           // the 3 cheapest are given.
-          int offerCount = items.Count - demandNumber;
-          for (int i = 0; i < offerCount; i++) {
-            Item tmpItem = null;
+          int surplusCount = items.Count - demandNumber;
+          for (int i = 0; i < surplusCount; i++) {
+            Item dearestItem = null;
             int price = 0;
             foreach (Item item in items) {
               int p = item.evalPrice(false);
               if (p > price) {
-                tmpItem = item;
+                dearestItem = item;
                 price = p;
               }
             }
-            if (tmpItem != null) {
-              items.Remove(tmpItem);
+            if (dearestItem != null) {
+              items.Remove(dearestItem);
             }
           }
           foreach (Item item in items) {
             if (item.rack != null) {
               // The rack sprite is looked up before item.rack is cleared, because the lookup needs
               // that reference.
-              RackSprite rs1 = gs.findRackSpriteByData(item.rack);
+              RackSprite rackSprite = gs.findRackSpriteByData(item.rack);
               item.rack.removeItem(item);
               item.rack = null;
-              if (rs1 != null) {
-                rs1.updateDisplay();
+              if (rackSprite != null) {
+                rackSprite.updateDisplay();
               }
             } else {
               logWarning("there is no parent rack object!");
