@@ -25,9 +25,7 @@ public class Item {
     return quality == Quality.Rare ? new Color() : new Color(1f, 1f, 1f);
   }
 
-  // a sale fetches half
   public int evalPrice(bool sell) {
-    int p = price * (1 + level) << (int)quality;
-    return sell ? p / 2 : p;
+    return price * (1 + level) << (int)quality;
   }
 }
